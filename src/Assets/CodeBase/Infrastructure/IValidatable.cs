@@ -1,0 +1,7 @@
+namespace Assets.CodeBase.Infrastructure
+{
+    public interface IValidatable
+    {
+        public void Validate();
+    }
+}

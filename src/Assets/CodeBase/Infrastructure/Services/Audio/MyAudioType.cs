@@ -1,0 +1,7 @@
+namespace Assets.CodeBase.Infrastructure.Services.Audio {
+	public enum MyAudioType {
+		Music,
+		SFX,
+		Ambience,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Assets.CodeBase.Infrastructure.Services.DialogSystem
+{
+    public enum ReplicSide
+    {
+        Left,
+        Right
+    }
+}

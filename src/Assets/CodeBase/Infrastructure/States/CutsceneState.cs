@@ -1,0 +1,15 @@
+namespace Assets.CodeBase.Infrastructure.States
+{
+    public class CutsceneState : IState, IExitableState
+    {
+        public void Enter()
+        {
+            
+        }
+
+        public void Exit()
+        {
+            
+        }
+    }
+}

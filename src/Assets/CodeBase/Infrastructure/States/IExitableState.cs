@@ -1,0 +1,5 @@
+namespace Assets.CodeBase.Infrastructure.States {
+	public interface IExitableState {
+		void Exit();
+	}
+}

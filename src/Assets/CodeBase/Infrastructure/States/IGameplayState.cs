@@ -1,0 +1,7 @@
+namespace Assets.CodeBase.Infrastructure.States
+{
+    public interface IGameplayState
+    {
+        void ScreenEvent(ScreenType screenType);
+    }
+}

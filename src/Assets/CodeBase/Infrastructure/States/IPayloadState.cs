@@ -1,0 +1,5 @@
+namespace Assets.CodeBase.Infrastructure.States {
+	public interface IPayloadState<TPayload> : IExitableState {
+		void Enter(TPayload payload);
+	}
+}

@@ -1,0 +1,7 @@
+public enum ScreenType
+{
+    Laboratory,
+    Hybrymiodator,
+    ParentAquarium,
+    ChildAquarium
+}
