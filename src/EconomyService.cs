@@ -82,7 +82,7 @@ public class EconomyService : IEconomyService
         return isPaid;
     }
 
-    private bool IsMoneyEnough(int cost)
+    public bool IsMoneyEnough(int cost)
     {
         // Это условие нужно, что бы отключить тратиться деньгами в ситуации,
         // когда игрок работает как child, а обучение - hybro.

@@ -12,6 +12,7 @@ public interface IEconomyService : IService
     bool MaxCellBuy();
     bool MiddleCellBuy();
     bool MinCellBuy();
+    bool IsMoneyEnough(int cost);
     void UpdateCoins();
     void InitCoinEffects();
     void CheckPayPossibility();

@@ -264,7 +264,7 @@ namespace CodeBase.Gameplay.Gibromedator
             selectedCells.Reverse();
             foreach (var cell in selectedCells)
             {
-                cell.FadeInDark();
+                cell.FadeInDark(true);
                 for (int j = 0; j < currentCellColors.Count; j++)
                 {
                     if (cell.PhenotypeColor == currentCellColors[j])

@@ -1,5 +1,4 @@
 using System;
-using CodeBase.Gameplay.Core;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;

@@ -1,10 +1,8 @@
 using System;
 using Assets.CodeBase.Infrastructure.Services;
-using CodeBase.Gameplay.Core;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.CodeBase.Gameplay.Tutorial;
 using Assets.CodeBase.Infrastructure.Services.Audio;
 using System.Collections.Generic;
 

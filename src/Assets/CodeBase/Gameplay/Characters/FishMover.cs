@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Assets.CodeBase.Infrastructure.Services;
 using DG.Tweening;
 using UnityEngine;
 using Random = UnityEngine.Random;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Assets.CodeBase.Gameplay.Characters;
 using Assets.CodeBase.Hero;
 using Assets.CodeBase.Infrastructure.Factories;
 using Assets.CodeBase.Infrastructure.Services;

@@ -1,4 +1,5 @@
 using Assets.CodeBase.Data;
+using Assets.CodeBase.Gameplay.ChildAquarium;
 using Assets.CodeBase.Gameplay.Laboratory;
 using Assets.CodeBase.Infrastructure.Services;
 using Assets.CodeBase.Infrastructure.Services.Audio;

@@ -33,7 +33,7 @@ namespace Assets.CodeBase.Infrastructure.States
                 [typeof(SumUpDayState)] = new SumUpDayState(),
                 [typeof(PrepareGameLoopState)] = new PrepareGameLoopState(this, services.Single<Infrastructure.Factories.IGameFactory>()),
                 [typeof(LoadCutsceneState)] = new LoadCutsceneState(sceneLoader, curtain),
-                [typeof(CutsceneState)] = new CutsceneState()
+                [typeof(CutsceneState)] = new CutsceneState(this, services.Single<Infrastructure.Factories.IGameFactory>())
             };
         }
 

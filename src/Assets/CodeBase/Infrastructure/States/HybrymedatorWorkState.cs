@@ -1,6 +1,7 @@
 using Assets.CodeBase.Gameplay.Characters;
 using Assets.CodeBase.Infrastructure.Services;
 using Assets.CodeBase.Infrastructure.Services.Audio;
+using Cysharp.Threading.Tasks;
 using UnityEngine;
 
 namespace Assets.CodeBase.Infrastructure.States
@@ -18,6 +19,8 @@ namespace Assets.CodeBase.Infrastructure.States
             Debug.Log("визуальные эффекты рандомизации генов, казино, пузырьки бегут");
 
             Debug.Log("работа гибримедатора");
+
+            AllServices.Container.Single<IRuntimeSceneProvider>().GameManager.ScreenHandler.HybrymiodatorScreenProvider.HybromidatorFasade.StartWork().Forget();
         }
 
         public void Exit()

@@ -1,7 +1,5 @@
-using Assets.CodeBase.Gameplay.Economy;
 using Assets.CodeBase.Infrastructure.Services;
 using Assets.CodeBase.Infrastructure.Services.Audio;
-using Assets.CodeBase.UI.Screens.Hybromidator;
 using UnityEngine;
 
 namespace Assets.CodeBase.Infrastructure.States

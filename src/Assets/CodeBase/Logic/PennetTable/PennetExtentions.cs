@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.CodeBase.Data.ConfigScripts;
 using Assets.CodeBase.Gameplay.Characters;
-using Assets.CodeBase.Infrastructure.Services.StaticData;
 using CodeBase.Gameplay.DailyTaskSystem;
 using UnityEngine;
 

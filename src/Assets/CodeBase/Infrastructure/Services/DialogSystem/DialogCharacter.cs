@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Assets.CodeBase.Infrastructure.Services.DialogSystem
+{
+    public class DialogCharacter : MonoBehaviour
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Assets.CodeBase.Infrastructure.Services.Input
+{
+    public class MobileInputService : InputService
+    {
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for Unity's engine (UnityEngine): plain C# that does the engine's work the game rests on; no rendering.
+namespace UnityEngine
+{
+    /// <summary>
+    /// A named placeholder without a texture.
+    /// </summary>
+    public class Sprite : Object
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's engine (UnityEngine): plain C# that does the engine's work the game rests on; no rendering.
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+
+    public delegate void UnityAction<T0>(T0 arg0);
+}

@@ -1,0 +1,8 @@
+// Stand-in for Unity's engine (UnityEngine): plain C# that does the engine's work the game rests on; no rendering.
+namespace UnityEngine.UI
+{
+    public abstract class Graphic : MonoBehaviour
+    {
+        public virtual Color color { get; set; } = Color.white;
+    }
+}

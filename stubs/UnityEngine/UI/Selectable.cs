@@ -1,0 +1,8 @@
+// Stand-in for Unity's engine (UnityEngine): plain C# that does the engine's work the game rests on; no rendering.
+namespace UnityEngine.UI
+{
+    public class Selectable : MonoBehaviour
+    {
+        public bool interactable { get; set; } = true;
+    }
+}
