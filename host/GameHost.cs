@@ -59,7 +59,7 @@ public static class GameHost
         switch (words[0])
         {
             case "click":
-                return Pointer(argument, target => ExecuteEvents.ExecuteHierarchy(target, NewPointerData(), ExecuteEvents.pointerClickHandler) != null);
+                return Pointer(argument, target => ExecuteEvents.ExecuteHierarchy(target, NewPointerData(), ExecuteEvents.pointerClickHandler) is not null);
             case "enter":
                 return Pointer(argument, target => ExecuteEvents.Execute(target, NewPointerData(), ExecuteEvents.pointerEnterHandler));
             case "exit":
@@ -127,8 +127,11 @@ public static class GameHost
         mixer.Expose("underwaterEffect5000", 5000f);
         mixer.Expose("underwaterEffect1", 1f);
 
+        AudioSource music = bootstrapperObject.transform.Child("Music", true, typeof(AudioSource)).GetComponent<AudioSource>();
+        music.loop = true;
+
         AudioSourcesProvider audioSources = bootstrapperObject.AddComponent<AudioSourcesProvider>()
-            .Set("MusicAudioSource", bootstrapperObject.transform.Child("Music", true, typeof(AudioSource)).GetComponent<AudioSource>())
+            .Set("MusicAudioSource", music)
             .Set("SoundAudioSource", bootstrapperObject.transform.Child("Sound", true, typeof(AudioSource)).GetComponent<AudioSource>())
             .Set("GlobalAudioLibrary", AudioLibrary)
             .Set("AudioMixer", mixer);
