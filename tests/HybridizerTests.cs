@@ -80,6 +80,23 @@ public class HybridizerTests
     }
 
     [Fact]
+    public void AFrozenAreaKeepsItsSize()
+    {
+        using GameSession game = GameSession.SavedGame(day: 3, coins: 100);
+        game.Do("click HybrymiodatorLink");
+        game.Do("click Size2Button");
+        game.Do("enter PennetCell(Clone)#16");
+        game.Do("click PennetTable");
+
+        game.Do("click Size4Button");
+        Assert.Equal(2, game.Find<SelectArea>("SelectArea").CurrentSize);
+        game.Do("click HybroStick");
+        game.Wait(10f);
+
+        Assert.Equal(3, game.GameManager.ScreenHandler.ChildAquariumScreenProvider.ChildHandler.ThreeFishesChildRoots.GetComponentsInChildren<Fish>().Length);
+    }
+
+    [Fact]
     public void FromPayDayAnUnpaidSizePutsTheLampOutAndFails()
     {
         using GameSession game = GameSession.SavedGame(day: 7, coins: 15);
@@ -101,6 +118,21 @@ public class HybridizerTests
         Assert.True(game.Find<Button>("HybroStick").interactable);
         game.Wait(0.05f);
         Assert.NotEqual(game.Find<TMPro.TMP_Text>("HybryCoinsText").color, Color.white);
+    }
+
+    [Fact]
+    public void BeforePayDayEverySizePaysWhateverTheCoins()
+    {
+        using GameSession game = GameSession.SavedGame(day: 3, coins: 5);
+        game.Do("click HybrymiodatorLink");
+        Assert.True(game.Find<HybroStickController>("HybroStick").Lamp.activeSelf);
+
+        game.Do("enter PennetCell(Clone)#1");
+        game.Do("click PennetTable");
+        game.Do("click HybroStick");
+
+        Assert.Equal(5 - game.Config.EconomyConfig.MaxSelectAreaCost, game.GameManager.CurrentCoins);
+        Assert.IsType<HybrymedatorWorkState>(game.State);
     }
 
     private static void AssertSplitByOrder(GameSession game, int bornCount)

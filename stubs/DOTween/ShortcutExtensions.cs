@@ -35,9 +35,6 @@ namespace DG.Tweening
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration) =>
             new ValueTweener<Vector3>(target, () => target.localScale, v => target.localScale = v, endValue, duration, Vector3.Lerp, (a, b) => a + b);
 
-        public static Tweener DOScale(this Transform target, float endValue, float duration) =>
-            DOScale(target, new Vector3(endValue, endValue, endValue), duration);
-
         public static Tweener DOSizeDelta(this RectTransform target, Vector2 endValue, float duration) =>
             new ValueTweener<Vector2>(target, () => target.sizeDelta, v => target.sizeDelta = v, endValue, duration, Vector2.Lerp, (a, b) => a + b);
 

@@ -14,10 +14,6 @@ namespace Cysharp.Threading.Tasks
 
         internal UniTask(UniTaskSource source) => _source = source;
 
-        public static UniTask CompletedTask => default;
-
-        public static UniTask Delay(int millisecondsDelay) => Delay(TimeSpan.FromMilliseconds(millisecondsDelay));
-
         public static UniTask Delay(TimeSpan delayTimeSpan)
         {
             var source = new UniTaskSource();

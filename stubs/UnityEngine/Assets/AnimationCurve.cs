@@ -4,11 +4,10 @@ using System;
 namespace UnityEngine
 {
     /// <summary>
-    /// Has no keys: every curve is the straight line from (0, 0) to (1, 1).
+    /// Has no keys.
     /// </summary>
     [Serializable]
     public class AnimationCurve
     {
-        public float Evaluate(float time) => time;
     }
 }

@@ -6,6 +6,5 @@ namespace UnityEngine
     /// </summary>
     public class AudioClip : Object
     {
-        public float length { get; set; }
     }
 }

@@ -27,19 +27,13 @@ namespace UnityEngine
             }
         }
 
-        public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
-
         public void SetBool(int id, bool value) => _bools[id] = value;
 
         public bool GetBool(string name) => GetBool(StringToHash(name));
 
         public bool GetBool(int id) => _triggers.Contains(id) || (_bools.TryGetValue(id, out bool value) && value);
 
-        public void SetTrigger(string name) => SetTrigger(StringToHash(name));
-
         public void SetTrigger(int id) => _triggers.Add(id);
-
-        public void ResetTrigger(string name) => ResetTrigger(StringToHash(name));
 
         public void ResetTrigger(int id) => _triggers.Remove(id);
 

@@ -12,13 +12,16 @@ namespace UnityEngine
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool isPlaying { get; private set; }
 
         public List<AudioClip> PlayedOneShots { get; } = new List<AudioClip>();
 
-        public void Play() => isPlaying = clip != null;
+        public void Play()
+        {
+        }
 
-        public void Stop() => isPlaying = false;
+        public void Stop()
+        {
+        }
 
         public void PlayOneShot(AudioClip clip) => PlayedOneShots.Add(clip);
     }

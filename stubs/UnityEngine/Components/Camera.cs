@@ -4,7 +4,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize { get; set; } = 5f;
-        public float aspect { get; set; } = 16f / 9f;
+        public float aspect { get; } = 16f / 9f;
 
         /// <summary>
         /// The first active, enabled camera in the loaded scenes.

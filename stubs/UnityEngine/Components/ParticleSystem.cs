@@ -2,15 +2,13 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// Emits nothing: Play and Stop only flip isPlaying (on child systems too, when asked).
+    /// Emits nothing: Play only sets isPlaying (on child systems too, when asked).
     /// </summary>
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
 
         public void Play(bool withChildren = true) => SetPlaying(true, withChildren);
-
-        public void Stop(bool withChildren = true) => SetPlaying(false, withChildren);
 
         private void SetPlaying(bool playing, bool withChildren)
         {

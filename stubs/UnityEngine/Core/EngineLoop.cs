@@ -18,7 +18,6 @@ namespace UnityEngine
         /// </summary>
         public static void Step(float deltaTime)
         {
-            Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             Time.frameCount++;
 
@@ -49,7 +48,6 @@ namespace UnityEngine
             SceneManager.Clear();
             Resources.Clear();
             Time.time = 0f;
-            Time.deltaTime = 0f;
             Time.frameCount = 0;
             Resetting?.Invoke();
         }

@@ -15,10 +15,6 @@ namespace UnityEngine
         private bool _activeSelf = true;
         private Transform _transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name) : this(name, Type.EmptyTypes)
         {
         }
@@ -155,20 +151,6 @@ namespace UnityEngine
                 if (includeInactive || child.gameObject._activeSelf)
                     Collect(child.gameObject, includeInactive, found);
             }
-        }
-
-        /// <summary>
-        /// The first active object of that name in the loaded scenes.
-        /// </summary>
-        public static GameObject Find(string name)
-        {
-            foreach (GameObject gameObject in World.Hierarchy())
-            {
-                if (gameObject.name == name && gameObject.activeInHierarchy)
-                    return gameObject;
-            }
-
-            return null;
         }
     }
 }

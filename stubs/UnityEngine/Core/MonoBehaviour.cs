@@ -37,14 +37,6 @@ namespace UnityEngine
             return coroutine;
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine == null || routine.owner != this)
-                return;
-
-            routine.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine coroutine in coroutines.ToArray())

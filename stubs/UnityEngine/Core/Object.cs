@@ -27,8 +27,6 @@ namespace UnityEngine
 
         internal virtual void SetName(string value) => _name = value;
 
-        public int GetInstanceID() => _id;
-
         public override string ToString() => name;
 
         public override bool Equals(object other)
@@ -52,8 +50,6 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object a, Object b) => !(a == b);
-
-        public static implicit operator bool(Object o) => !IsNull(o);
 
         private static bool IsNull(Object o) => o is null || o.destroyed;
 

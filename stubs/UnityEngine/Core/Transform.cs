@@ -43,12 +43,6 @@ namespace UnityEngine
             set => rotation = Quaternion.Euler(value);
         }
 
-        public Vector3 localEulerAngles
-        {
-            get => localRotation.eulerAngles;
-            set => localRotation = Quaternion.Euler(value);
-        }
-
         public Vector3 right
         {
             get => rotation * Vector3.right;
@@ -58,7 +52,6 @@ namespace UnityEngine
         public Transform parent
         {
             get => _parent;
-            set => SetParent(value, true);
         }
 
         public Transform root
@@ -71,8 +64,6 @@ namespace UnityEngine
                 return t;
             }
         }
-
-        public int childCount => children.Count;
 
         public Transform GetChild(int index) => children[index];
 

@@ -39,13 +39,4 @@ namespace UnityEngine
 
         public override bool keepWaiting => _predicate();
     }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> _predicate;
-
-        public WaitUntil(Func<bool> predicate) => _predicate = predicate;
-
-        public override bool keepWaiting => !_predicate();
-    }
 }

@@ -10,8 +10,6 @@ namespace UnityEngine
     {
         public static void Log(object message) => Write(Text(message), LogType.Log);
 
-        public static void LogWarning(object message) => Write(Text(message), LogType.Warning);
-
         public static void LogError(object message) => Write(Text(message), LogType.Error);
 
         public static void LogException(Exception exception)

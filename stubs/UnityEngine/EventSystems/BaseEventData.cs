@@ -3,9 +3,9 @@ namespace UnityEngine.EventSystems
 {
     public class BaseEventData
     {
-        public BaseEventData(EventSystem eventSystem) => this.eventSystem = eventSystem;
-
-        protected EventSystem eventSystem { get; }
+        public BaseEventData(EventSystem eventSystem)
+        {
+        }
     }
 
     public class PointerEventData : BaseEventData
@@ -13,7 +13,5 @@ namespace UnityEngine.EventSystems
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
         {
         }
-
-        public Vector2 position { get; set; }
     }
 }

@@ -52,17 +52,6 @@ namespace UnityEngine.EventSystems
             return null;
         }
 
-        public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
-        {
-            for (Transform t = root != null ? root.transform : null; t != null; t = t.parent)
-            {
-                if (Handlers<T>(t.gameObject).Count > 0)
-                    return t.gameObject;
-            }
-
-            return null;
-        }
-
         private static List<T> Handlers<T>(GameObject target) where T : IEventSystemHandler
         {
             List<T> handlers = new List<T>();

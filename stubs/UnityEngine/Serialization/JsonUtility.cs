@@ -51,12 +51,6 @@ namespace UnityEngine
             return Populate(Create(type), Parse(json));
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (!string.IsNullOrEmpty(json))
-                Populate(objectToOverwrite, Parse(json));
-        }
-
         private static JsonObject Parse(string json) =>
             JsonNode.Parse(json) as JsonObject ?? throw new ArgumentException("JSON must represent an object type.");
 

@@ -3,6 +3,5 @@ namespace UnityEngine.UI
 {
     public class Image : Graphic
     {
-        public Sprite sprite { get; set; }
     }
 }

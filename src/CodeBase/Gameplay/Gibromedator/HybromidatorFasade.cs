@@ -34,7 +34,6 @@ namespace CodeBase.Gameplay.Gibromedator
             _pennetTable.FillTable(parents[0], parents[parents.Count - 1]);
             _createdFishByOrder = new List<FishPhenotypeCount>();
             _lostFish = new List<FishPhenotypeCount>();
-            AreaController.CheckPayPossibility();
         }
 
         public void OnStickPressed()
