@@ -55,23 +55,13 @@ namespace Assets.Prefabs
                 .Set("_coinsText", Text(coinsPanel.transform, "ChildAquaCoinsText", "0", Vector3.zero))
                 .Set("_noMoneyColor", Color.red);
 
-            GameObject delivery = Node(view, "ChildCargoDelivery", Vector3.zero, true, typeof(Animation));
+            FishSeller fishSeller = screen.GetComponent<FishSeller>();
             AnimationClip cargoOutClip = new AnimationClip { name = "CargoOut", length = 1.5f };
-            Animation cargoOut = delivery.GetComponent<Animation>();
+            Animation cargoOut = CargoDelivery(fishSeller, view, "Child", 5f, 1f, out Transform cargo);
             cargoOut.clip = cargoOutClip;
-            Transform tube = Node(delivery.transform, "ChildTube", new Vector3(5f, 1f, 0f)).transform;
-            Transform cargo = Node(delivery.transform, "ChildCargo", new Vector3(5f, -1.5f, 0f)).transform;
-            Transform hand = Node(delivery.transform, "ChildHand", new Vector3(5f, 3f, 0f)).transform;
-
-            screen.GetComponent<FishSeller>()
+            fishSeller
                 .Set("_cargoOutAnimation", cargoOut)
-                .Set("_cargoOutClip", cargoOutClip)
-                .Set("_tubeTransform", tube)
-                .Set("_tubeStartRoot", StartRoot(view, tube))
-                .Set("_cargoTransform", cargo)
-                .Set("_cargoStartRoot", StartRoot(view, cargo))
-                .Set("_handTransform", hand)
-                .Set("_handStartRoot", StartRoot(view, hand));
+                .Set("_cargoOutClip", cargoOutClip);
 
             screen.GetComponent<ChildHandler>()
                 .Set("UniversalRoot", Node(view, "UniversalRoot", Vector3.zero).transform)

@@ -70,21 +70,10 @@ namespace Assets.Prefabs
                 .Set("_hybrymedatorFishRoot_1", Node(view, "LabHybryWindowRoot_1", new Vector3(-5.2f, 1.6f, 0f)).transform)
                 .Set("_hybrymedatorFishRoot_2", Node(view, "LabHybryWindowRoot_2", new Vector3(-3.8f, 1.6f, 0f)).transform);
 
-            GameObject delivery = Node(view, "LabCargoDelivery", Vector3.zero, true, typeof(Animation));
-            Animation cargoIn = delivery.GetComponent<Animation>();
+            LaboratoryAnimator animator = provider.GetComponent<LaboratoryAnimator>();
+            Animation cargoIn = CargoDelivery(animator, view, "Lab", 6.5f, 0.5f, out _);
             cargoIn.clip = new AnimationClip { name = "CargoIn", length = 1.5f };
-            Transform tube = Node(delivery.transform, "LabTube", new Vector3(6.5f, 0.5f, 0f)).transform;
-            Transform cargo = Node(delivery.transform, "LabCargo", new Vector3(6.5f, -1.5f, 0f)).transform;
-            Transform hand = Node(delivery.transform, "LabHand", new Vector3(6.5f, 3f, 0f)).transform;
-
-            provider.GetComponent<LaboratoryAnimator>()
-                .Set("_cargoInAnimation", cargoIn)
-                .Set("_tubeTransform", tube)
-                .Set("_tubeStartRoot", StartRoot(view, tube))
-                .Set("_cargoTransform", cargo)
-                .Set("_cargoStartRoot", StartRoot(view, cargo))
-                .Set("_handTransform", hand)
-                .Set("_handStartRoot", StartRoot(view, hand));
+            animator.Set("_cargoInAnimation", cargoIn);
             return provider;
         }
 
@@ -122,6 +111,28 @@ namespace Assets.Prefabs
             GameObject node = parent.Child(name, active, components);
             node.transform.localPosition = localPosition;
             return node;
+        }
+
+        /// <summary>
+        /// The cargo delivery under the view: its Animation, and a tube, cargo and hand at x, each set
+        /// with its start root on the component that puts them back.
+        /// </summary>
+        private static Animation CargoDelivery(Component mover, Transform view, string prefix, float x, float tubeY,
+            out Transform cargo)
+        {
+            GameObject delivery = Node(view, prefix + "CargoDelivery", Vector3.zero, true, typeof(Animation));
+            Transform tube = Node(delivery.transform, prefix + "Tube", new Vector3(x, tubeY, 0f)).transform;
+            cargo = Node(delivery.transform, prefix + "Cargo", new Vector3(x, -1.5f, 0f)).transform;
+            Transform hand = Node(delivery.transform, prefix + "Hand", new Vector3(x, 3f, 0f)).transform;
+
+            mover
+                .Set("_tubeTransform", tube)
+                .Set("_tubeStartRoot", StartRoot(view, tube))
+                .Set("_cargoTransform", cargo)
+                .Set("_cargoStartRoot", StartRoot(view, cargo))
+                .Set("_handTransform", hand)
+                .Set("_handStartRoot", StartRoot(view, hand));
+            return delivery.GetComponent<Animation>();
         }
 
         /// <summary>
