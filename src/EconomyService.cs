@@ -107,7 +107,7 @@ public class EconomyService : IEconomyService
 
     private void DecreaseCoinsEffect(int deltaValue)
     {
-        if (deltaValue == 0) return;
+        if (deltaValue == 0 || _currentDayNum < PAY_DAY) return;
         
         _runtimeSceneProvider.GameManager.DecreaseCoinsValue(deltaValue);
         _hybroCoinsPanelHandler.DecreaseCoins(deltaValue);

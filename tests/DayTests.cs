@@ -52,6 +52,22 @@ public class DayTests
     }
 
     [Fact]
+    public void HomozygousParentsFillTheTableWithTheirOwnAllelesOnly()
+    {
+        using GameSession game = GameSession.SavedGame(day: 1, coins: 100, startWait: 0f);
+        List<string> parents = game.Config.DailyConfigCollector.GetConfigByDay(1).GetStartFishGenotypes();
+        parents.Clear();
+        parents.AddRange(new[] { "AA", "aa" });
+        game.Wait(2f);
+
+        game.Do("click HybrymiodatorLink");
+
+        PennetTable table = game.Find<PennetTable>("PennetTable");
+        Assert.Equal(4, table.Icons.Length);
+        Assert.All(table.Icons.Cast<PennetTableIcon>(), cell => Assert.Equal("Aa", cell.IconGen));
+    }
+
+    [Fact]
     public void EnteringACellShowsItsInfoAndMovesTheSelectArea()
     {
         using GameSession game = GameSession.SavedGame(day: 3, coins: 100);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Assets.CodeBase.Hero;
+using Assets.CodeBase.Infrastructure.Services;
 using Assets.CodeBase.Infrastructure.States;
 using CodeBase.Gameplay.DailyTaskSystem;
 using CodeBase.Gameplay.Gibromedator;
@@ -31,6 +32,22 @@ public class HybridizerTests
     }
 
     [Fact]
+    public void ChildrenWithNoPlacesInTheAquariumLeaveTheInputOn()
+    {
+        using GameSession game = GameSession.SavedGame(day: 1, coins: 100, startWait: 0f);
+        List<string> parents = game.Config.DailyConfigCollector.GetConfigByDay(1).GetStartFishGenotypes();
+        parents[0] = "AaBbCc";
+        game.Wait(2f);
+
+        game.Do("click HybrymiodatorLink");
+        game.Do("click HybroStick");
+        game.Wait(10f);
+
+        Assert.Contains("Error: ERROR! Fish children COUNT is NOT VALIDATE!!!", game.Logs);
+        Assert.True(AllServices.Container.Single<IRuntimeSceneProvider>().EventSystem.enabled);
+    }
+
+    [Fact]
     public void TheStickFailsWhileTheAreaIsNotFrozen()
     {
         using GameSession game = GameSession.SavedGame(day: 3, coins: 100);
@@ -53,7 +70,7 @@ public class HybridizerTests
     [InlineData(4, 10, 30)]
     public void AFrozenAreaTakesItsCostAndGivesChildrenOfItsCells(int size, int children, int cost)
     {
-        using GameSession game = GameSession.SavedGame(day: 3, coins: 100);
+        using GameSession game = GameSession.SavedGame(day: 7, coins: 100);
         game.Do("click HybrymiodatorLink");
         game.Do($"click Size{size}Button");
         SelectArea area = game.Find<SelectArea>("SelectArea");
@@ -121,7 +138,7 @@ public class HybridizerTests
     }
 
     [Fact]
-    public void BeforePayDayEverySizePaysWhateverTheCoins()
+    public void BeforePayDayEverySizeIsFree()
     {
         using GameSession game = GameSession.SavedGame(day: 3, coins: 5);
         game.Do("click HybrymiodatorLink");
@@ -131,7 +148,7 @@ public class HybridizerTests
         game.Do("click PennetTable");
         game.Do("click HybroStick");
 
-        Assert.Equal(5 - game.Config.EconomyConfig.MaxSelectAreaCost, game.GameManager.CurrentCoins);
+        Assert.Equal(5, game.GameManager.CurrentCoins);
         Assert.IsType<HybrymedatorWorkState>(game.State);
     }
 

@@ -30,6 +30,18 @@ public class StartTests
     }
 
     [Fact]
+    public void DayMusicComesInAtFullVolumeWhenTheCutsceneIsLeftMidFade()
+    {
+        using GameSession game = GameSession.NewGame(startWait: 0.5f);
+
+        game.Do("click ContinueButton");
+        game.Wait(3f);
+
+        Assert.NotEqual(game.Audio.MainThemeMusic, game.AudioSources.MusicAudioSource.clip);
+        Assert.Equal(1f, game.AudioSources.MusicAudioSource.volume, 3);
+    }
+
+    [Fact]
     public void SavedGameComesBackWithItsDayCoinsAndScreen()
     {
         using GameSession game = GameSession.SavedGame(day: 2, coins: 77, ScreenType.ChildAquarium);

@@ -11,10 +11,6 @@ namespace CodeBase.Gameplay.Gibromedator
 
         public void ChangeSize(int size)
         {
-            // A frozen area keeps its place, so it can't grow past the table's edge.
-            if (_selectArea.IsFreeze)
-                return;
-
             _selectArea.ChangeSize(size, true);
             CheckPayPossibility();
         }

@@ -48,11 +48,8 @@ namespace CodeBase.Gameplay.Gibromedator
 
             _selectArea.Init(firstRowSize, secondRowSize, _grid, this);
 
-            var parentShortenGen1 = ShortGenotype(parentGen1);
-            var parentShortenGen2 = ShortGenotype(parentGen2);
-
-            var childCaseVariationsGen1 = GenerateCaseCombinations(parentShortenGen1);
-            var childCaseVariationsGen2 = GenerateCaseCombinations(parentShortenGen2);
+            var childCaseVariationsGen1 = GenerateCaseCombinations(parentGen1);
+            var childCaseVariationsGen2 = GenerateCaseCombinations(parentGen2);
 
             for (int rowIndex = 0; rowIndex < childCaseVariationsGen1.Count; rowIndex++)
             {
@@ -165,7 +162,7 @@ namespace CodeBase.Gameplay.Gibromedator
             for (int i = 0; i < gen.Length; i++)
             {
                 var currC = gen[i];
-                if (!result.Contains(char.ToUpper(currC)))
+                if (!result.Contains(char.ToUpper(currC)) && !result.Contains(char.ToLower(currC)))
                 {
                     result += currC;
                 }
@@ -189,9 +186,9 @@ namespace CodeBase.Gameplay.Gibromedator
                 return;
             }
 
-            var currChar = gen[index];
-            GenerateCombinations(gen, index + 1, currentCombination + char.ToUpper(currChar), result);
-            GenerateCombinations(gen, index + 1, currentCombination + char.ToLower(currChar), result);
+            // Each gene's two alleles stand side by side, and a gamete takes one of them.
+            GenerateCombinations(gen, index + 2, currentCombination + gen[index], result);
+            GenerateCombinations(gen, index + 2, currentCombination + gen[index + 1], result);
         }
 
         public List<Color> GetSelectedPhenotypes()
@@ -295,7 +292,7 @@ namespace CodeBase.Gameplay.Gibromedator
             {
                 if (currentPossibleIndexList.Count == 0)
                     currentPossibleIndexList.AddRange(possibleIndexList);
-                int currIndex = Random.Range(0, currentPossibleIndexList.Count-1);
+                int currIndex = Random.Range(0, currentPossibleIndexList.Count);
                 int indexOfCell = currentPossibleIndexList[currIndex];
                 currentPossibleIndexList.Remove(indexOfCell);
                 selectedCells[indexOfCell].ShortShine();

@@ -102,6 +102,9 @@ namespace CodeBase.Gameplay.Gibromedator
                 return;
             }
 
+            // A frozen area keeps its place and size, so it can't grow past the table's edge.
+            if (_isFreese) return;
+
             _size = size;
 
             if (isSound) AllServices.Container.Single<IAudioManager>().PlaySelectAreaResize(size);

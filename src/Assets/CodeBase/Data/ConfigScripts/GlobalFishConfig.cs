@@ -19,7 +19,7 @@ namespace Assets.CodeBase.Data.ConfigScripts
         {
             Sprite spriteByPart = null;
 
-            spriteByPart = MainParts.Find(x => x.BodyType.Equals(bodyType)).Sprite;
+            spriteByPart = MainParts.Find(x => x.BodyType.Equals(bodyType))?.Sprite;
             
             if (spriteByPart != null)
                 return spriteByPart;

@@ -62,6 +62,7 @@ namespace Assets.CodeBase.Gameplay.ChildAquarium
                     break;
                 default:
                     Debug.LogError("ERROR! Fish children COUNT is NOT VALIDATE!!!");
+                    UnblockEventSystem();
                     return;
             }
             
@@ -88,11 +89,11 @@ namespace Assets.CodeBase.Gameplay.ChildAquarium
                     if (_fishesForFillChildAqua.Count == 0)
                         break;
 
-                    r = UnityEngine.Random.Range(0, _fishesForFillChildAqua.Count - 1);
+                    r = UnityEngine.Random.Range(0, _fishesForFillChildAqua.Count);
                     var child = _fishesForFillChildAqua[r];
                     _fishesForFillChildAqua.Remove(child);
 
-                    r = UnityEngine.Random.Range(0, childRoots.Count - 1);
+                    r = UnityEngine.Random.Range(0, childRoots.Count);
                     var childRoot = childRoots[r];
                     childRoots.Remove(childRoot);
 
@@ -135,7 +136,7 @@ namespace Assets.CodeBase.Gameplay.ChildAquarium
                     if (_fishesForCargo.Count == 0)
                         break;
 
-                    r = UnityEngine.Random.Range(0, _fishesForCargo.Count - 1);
+                    r = UnityEngine.Random.Range(0, _fishesForCargo.Count);
                     var child = _fishesForCargo[r];
                     _fishesForCargo.Remove(child);
                     
@@ -172,7 +173,7 @@ namespace Assets.CodeBase.Gameplay.ChildAquarium
                     if (_fishesForKitchen.Count == 0)
                         break;
 
-                    r = UnityEngine.Random.Range(0, _fishesForKitchen.Count - 1);
+                    r = UnityEngine.Random.Range(0, _fishesForKitchen.Count);
                     var child = _fishesForKitchen[r];
                     _fishesForKitchen.Remove(child);
                     

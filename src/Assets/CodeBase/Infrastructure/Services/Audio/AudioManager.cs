@@ -45,9 +45,10 @@ namespace Assets.CodeBase.Infrastructure.Services.Audio
         {
             if (_musicSource.clip != clip)
             {
-                // The volume read here is the level the new track fades back up to, and the base
-                // that ChangeVolume scales from.
-                _startMusicVolume = _musicSource.volume;
+                // The volume read before the first change is the level each new track fades back up
+                // to, and the base that ChangeVolume scales from.
+                if (_musicSeq == null)
+                    _startMusicVolume = _musicSource.volume;
                 
                 // Killing the previous sequence first keeps two fades from driving the music
                 // volume at once.
