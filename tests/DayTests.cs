@@ -54,12 +54,7 @@ public class DayTests
     [Fact]
     public void HomozygousParentsFillTheTableWithTheirOwnAllelesOnly()
     {
-        using GameSession game = GameSession.SavedGame(day: 1, coins: 100, startWait: 0f);
-        List<string> parents = game.Config.DailyConfigCollector.GetConfigByDay(1).GetStartFishGenotypes();
-        parents.Clear();
-        parents.AddRange(new[] { "AA", "aa" });
-        game.Wait(2f);
-
+        using GameSession game = GameSession.SavedGame(day: 1, coins: 100, parents: new[] { "AA", "aa" });
         game.Do("click HybrymiodatorLink");
 
         PennetTable table = game.Find<PennetTable>("PennetTable");

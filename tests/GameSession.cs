@@ -22,7 +22,7 @@ public sealed class GameSession : IDisposable
     public readonly List<string> Logs = new List<string>();
     private readonly string _prefsFile;
 
-    private GameSession(string prefsFile, PlayerProgress save, float startWait = 2f)
+    private GameSession(string prefsFile, PlayerProgress save, float startWait = 2f, string[] parents = null)
     {
         _prefsFile = prefsFile;
         EngineLoop.Reset();
@@ -33,15 +33,21 @@ public sealed class GameSession : IDisposable
         UnityEngine.Random.InitState(7);
         Application.logMessageReceived += OnLog;
         GameHost.Start();
+        if (parents != null)
+        {
+            List<string> dayParents = Config.DailyConfigCollector.GetConfigByDay(save.CurrentDayNum).GetStartFishGenotypes();
+            dayParents.Clear();
+            dayParents.AddRange(parents);
+        }
         Wait(startWait);
     }
 
     /// <summary>No save: the game begins with the cutscene, and the player waits that long on it.</summary>
     public static GameSession NewGame(float startWait = 2f) => new GameSession(NewPrefsFile(), null, startWait);
 
-    /// <summary>A saved game on that day, with those coins, on the lab screen.</summary>
-    public static GameSession SavedGame(int day, int coins, ScreenType screen = ScreenType.Laboratory, float startWait = 2f) =>
-        new GameSession(NewPrefsFile(), new PlayerProgress(coins) { CurrentDayNum = day, ActiveScreenIndex = (int)screen }, startWait);
+    /// <summary>A saved game on that day, with those coins, on the lab screen; parents, when given, replace the day's.</summary>
+    public static GameSession SavedGame(int day, int coins, ScreenType screen = ScreenType.Laboratory, string[] parents = null) =>
+        new GameSession(NewPrefsFile(), new PlayerProgress(coins) { CurrentDayNum = day, ActiveScreenIndex = (int)screen }, parents: parents);
 
     /// <summary>Ends this run and starts the game again on the same save.</summary>
     public GameSession Restart()

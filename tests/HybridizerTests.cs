@@ -34,11 +34,7 @@ public class HybridizerTests
     [Fact]
     public void ChildrenWithNoPlacesInTheAquariumLeaveTheInputOn()
     {
-        using GameSession game = GameSession.SavedGame(day: 1, coins: 100, startWait: 0f);
-        List<string> parents = game.Config.DailyConfigCollector.GetConfigByDay(1).GetStartFishGenotypes();
-        parents[0] = "AaBbCc";
-        game.Wait(2f);
-
+        using GameSession game = GameSession.SavedGame(day: 1, coins: 100, parents: new[] { "AaBbCc" });
         game.Do("click HybrymiodatorLink");
         game.Do("click HybroStick");
         game.Wait(10f);
