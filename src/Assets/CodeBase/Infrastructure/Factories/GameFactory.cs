@@ -18,13 +18,13 @@ namespace Assets.CodeBase.Infrastructure.Factories
         public GameFactory(IAssetProvider assetProvider) => _assetProvider = assetProvider;
 
         public Fish CreateFish(FishSkin fishSkin, Vector3 spawnPoint, Transform parent, float scale = 1.0f) => 
-            InstantiateRegisteredFish("Prefabs/Fish", fishSkin, spawnPoint, parent, scale);
+            InstantiateRegisteredFish(AssetsPath.FishPath, fishSkin, spawnPoint, parent, scale);
 
-        public GameObject CreateLaboratory() => InstantiateRegistered("Prefabs/LaboratoryPrefab");
+        public GameObject CreateLaboratory() => InstantiateRegistered(AssetsPath.LaboratoryPath);
 
-        public GameObject CreateCutsceneSlides() => InstantiateRegistered("Prefabs/CusceneSlides");
+        public GameObject CreateCutsceneSlides() => InstantiateRegistered(AssetsPath.CusceneSlidesPath);
 
-        public GameObject CreateHud() => InstantiateRegistered("Prefabs/UI/Hud");
+        public GameObject CreateHud() => InstantiateRegistered(AssetsPath.HudPath);
 
         public void Cleanup()
         {

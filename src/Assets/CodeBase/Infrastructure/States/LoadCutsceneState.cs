@@ -17,7 +17,7 @@ namespace Assets.CodeBase.Infrastructure.States
 
         public void Enter()
         {
-            _sceneLoader.Load("CutScene", OnLoaded);
+            _sceneLoader.Load(SceneName.CutsceneScene, OnLoaded);
             _curtain.Hide();
         }
 

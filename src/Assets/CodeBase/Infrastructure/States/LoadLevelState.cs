@@ -33,7 +33,7 @@ namespace Assets.CodeBase.Infrastructure.States
         {
             _gameFactory.Cleanup();
 
-            _sceneLoader.Load("Main", OnLoaded);
+            _sceneLoader.Load(SceneName.GameScene, OnLoaded);
         }
 
         public void Exit()
