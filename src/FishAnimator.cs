@@ -5,9 +5,9 @@ public class FishAnimator : MonoBehaviour
     [SerializeField]
     private Animator _fishAnimator;
 
-    private int _movingID = Animator.StringToHash("moving");
-    private int _forceIdleID = Animator.StringToHash("forceIdle");
-    private int _forceMoveID = Animator.StringToHash("forceMove");
+    private int _movingID = Animator.StringToHash(AnimatorParameters.Moving);
+    private int _forceIdleID = Animator.StringToHash(AnimatorParameters.ForceIdle);
+    private int _forceMoveID = Animator.StringToHash(AnimatorParameters.ForceMove);
 
     public void Init()
     {

@@ -11,11 +11,11 @@ public class HybroStickController : MonoBehaviour, IPointerEnterHandler, IPointe
     [SerializeField] private UnityEvent _onStickButtonClick;
     public GameObject Lamp => _lampObject;
 
-    private readonly int SuccessPressedID = Animator.StringToHash("SuccessPressed");
-    private readonly int NoSuccessPressedID = Animator.StringToHash("NoSuccessPressed");
-    private readonly int NormalID = Animator.StringToHash("Normal");
-    private readonly int HighlightedID = Animator.StringToHash("Highlighted");
-    private readonly int ResetID = Animator.StringToHash("Reset");
+    private readonly int SuccessPressedID = Animator.StringToHash(AnimatorParameters.StickSuccessPressed);
+    private readonly int NoSuccessPressedID = Animator.StringToHash(AnimatorParameters.StickNoSuccessPressed);
+    private readonly int NormalID = Animator.StringToHash(AnimatorParameters.StickNormal);
+    private readonly int HighlightedID = Animator.StringToHash(AnimatorParameters.StickHighlighted);
+    private readonly int ResetID = Animator.StringToHash(AnimatorParameters.StickReset);
 
     public void SetFailTrigger()
     {
