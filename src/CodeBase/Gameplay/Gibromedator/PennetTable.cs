@@ -56,11 +56,11 @@ namespace CodeBase.Gameplay.Gibromedator
                 for (int columnIndex = 0; columnIndex < childCaseVariationsGen2.Count; columnIndex++)
                 {
                     string resultGen = CrossResult(childCaseVariationsGen1[rowIndex], childCaseVariationsGen2[columnIndex]);
-                    var resultGenotypecOnfig = _globalFishConfig.FishGenotypes.Find((x =>
-                        x.ResultGenotype.Equals(resultGen.SortGenotype())));
+                    var resultGenotypeConfig = _globalFishConfig.FishGenotypes.Find(x =>
+                        x.ResultGenotype.Equals(resultGen.SortGenotype()));
                     var icon = Instantiate(_iconCellPrefab, _container);
-                    if (resultGenotypecOnfig != null)
-                        icon.Init(resultGenotypecOnfig.PhenotypeColor, resultGen, rowIndex, columnIndex);
+                    if (resultGenotypeConfig != null)
+                        icon.Init(resultGenotypeConfig.PhenotypeColor, resultGen, rowIndex, columnIndex);
                     else
                         icon.Init(Color.white, resultGen, rowIndex, columnIndex);
                     _icons[rowIndex, columnIndex] = icon;

@@ -17,13 +17,13 @@ namespace Assets.CodeBase.Gameplay.Gibromedator
             SpawnFish(fish2, FishRoot_2, FishStartTarget_2.position,1.2f, 0.1f);
         }
 
-        private void SpawnFish(Fish fish2,Transform root, Vector3 startPoint, float duration, float delay)
+        private void SpawnFish(Fish fish,Transform root, Vector3 startPoint, float duration, float delay)
         {
-            fish2.transform.SetParent(root);
-            fish2.transform.position = startPoint;
-            fish2.transform.localScale = Vector3.one;
-            fish2.transform.localRotation = Quaternion.identity;
-            fish2.FishMover.MoveIntoWindow(transform.position, root.position, duration, delay);
+            fish.transform.SetParent(root);
+            fish.transform.position = startPoint;
+            fish.transform.localScale = Vector3.one;
+            fish.transform.localRotation = Quaternion.identity;
+            fish.FishMover.MoveIntoWindow(transform.position, root.position, duration, delay);
         }
     }
 }

@@ -73,8 +73,8 @@ namespace Assets.CodeBase.Infrastructure.States
 
             Debug.Log("INIT GAME MANAGER");
 
-            var Hud = _gameFactory.CreateHud();
-            var eventSystem = Hud.GetComponentInChildren<UnityEngine.EventSystems.EventSystem>();
+            var hud = _gameFactory.CreateHud();
+            var eventSystem = hud.GetComponentInChildren<UnityEngine.EventSystems.EventSystem>();
             AllServices.Container.Single<IRuntimeSceneProvider>().EventSystem = eventSystem;
         }
     }
