@@ -158,10 +158,9 @@ namespace CodeBase.Gameplay.Gibromedator
         {
             var result = "";
 
-            string gen = genotype;
-            for (int i = 0; i < gen.Length; i++)
+            for (int i = 0; i < genotype.Length; i++)
             {
-                var currC = gen[i];
+                var currC = genotype[i];
                 if (!result.Contains(char.ToUpper(currC)) && !result.Contains(char.ToLower(currC)))
                 {
                     result += currC;

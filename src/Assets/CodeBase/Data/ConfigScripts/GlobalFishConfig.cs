@@ -17,9 +17,7 @@ namespace Assets.CodeBase.Data.ConfigScripts
 
         public Sprite GetSpriteByPart(BodyType bodyType)
         {
-            Sprite spriteByPart = null;
-
-            spriteByPart = MainParts.Find(x => x.BodyType.Equals(bodyType))?.Sprite;
+            Sprite spriteByPart = MainParts.Find(x => x.BodyType.Equals(bodyType))?.Sprite;
             
             if (spriteByPart != null)
                 return spriteByPart;
