@@ -2,22 +2,22 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text.Json.Nodes;
+using System.Text.Json;
 
 namespace UnityEngine
 {
     /// <summary>
-    /// Keeps the prefs in a JSON file: {"int": {...}, "float": {...}, "string": {...}}.
-    /// Every change writes the file at once.
+    /// Keeps the prefs in a JSON file: {"string": {...}}, the one kind the game stores. Every change
+    /// writes the file at once.
     /// </summary>
     public static class PlayerPrefs
     {
-        private static readonly string[] Sections = { "int", "float", "string" };
+        private const string StringSection = "string";
 
         private static string _filePath = Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "FishLab", "PlayerPrefs.json");
 
-        private static Dictionary<string, object> _values;
+        private static Dictionary<string, string> _values;
 
         static PlayerPrefs()
         {
@@ -35,72 +35,24 @@ namespace UnityEngine
         }
 
         public static string GetString(string key, string defaultValue = "") =>
-            Values.TryGetValue(key, out object value) && value is string s ? s : defaultValue;
+            Values.TryGetValue(key, out string value) ? value : defaultValue;
 
-        public static void SetString(string key, string value) => Set(key, value);
-
-        public static void Save()
-        {
-            JsonObject root = new JsonObject();
-            foreach (string section in Sections)
-                root[section] = new JsonObject();
-
-            foreach (KeyValuePair<string, object> pair in Values)
-            {
-                switch (pair.Value)
-                {
-                    case int i:
-                        root["int"][pair.Key] = i;
-                        break;
-                    case float f:
-                        root["float"][pair.Key] = f;
-                        break;
-                    case string s:
-                        root["string"][pair.Key] = s;
-                        break;
-                }
-            }
-
-            string directory = Path.GetDirectoryName(Path.GetFullPath(_filePath));
-            Directory.CreateDirectory(directory);
-            File.WriteAllText(_filePath, root.ToJsonString());
-        }
-
-        private static void Set(string key, object value)
+        public static void SetString(string key, string value)
         {
             Values[key] = value ?? string.Empty;
-            Save();
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_filePath)));
+            File.WriteAllText(_filePath, JsonSerializer.Serialize(new Dictionary<string, Dictionary<string, string>> { [StringSection] = Values }));
         }
 
-        private static Dictionary<string, object> Values => _values ??= Load();
+        private static Dictionary<string, string> Values => _values ??= Load();
 
-        private static Dictionary<string, object> Load()
+        private static Dictionary<string, string> Load()
         {
-            Dictionary<string, object> values = new Dictionary<string, object>();
-            if (!File.Exists(_filePath))
+            if (File.Exists(_filePath)
+                && JsonSerializer.Deserialize<Dictionary<string, Dictionary<string, string>>>(File.ReadAllText(_filePath))
+                    ?.GetValueOrDefault(StringSection) is { } values)
                 return values;
-
-            JsonObject root = JsonNode.Parse(File.ReadAllText(_filePath)) as JsonObject;
-            if (root == null)
-                return values;
-
-            foreach (string section in Sections)
-            {
-                if (root[section] is not JsonObject entries)
-                    continue;
-
-                foreach (KeyValuePair<string, JsonNode> pair in entries)
-                {
-                    values[pair.Key] = section switch
-                    {
-                        "int" => pair.Value.GetValue<int>(),
-                        "float" => pair.Value.GetValue<float>(),
-                        _ => (object)pair.Value.GetValue<string>()
-                    };
-                }
-            }
-
-            return values;
+            return new Dictionary<string, string>();
         }
     }
 }
