@@ -33,12 +33,5 @@ namespace Assets.Prefabs
             child.SetActive(active);
             return child;
         }
-
-        public static GameObject Child(this Transform parent, string name, Vector3 localPosition, bool active = true)
-        {
-            GameObject child = parent.Child(name, active);
-            child.transform.localPosition = localPosition;
-            return child;
-        }
     }
 }
