@@ -154,22 +154,6 @@ namespace CodeBase.Gameplay.Gibromedator
             return _selectArea.CurrentSize * _selectArea.CurrentSize;
         }
 
-        private string ShortGenotype(string genotype)
-        {
-            var result = "";
-
-            for (int i = 0; i < genotype.Length; i++)
-            {
-                var currC = genotype[i];
-                if (!result.Contains(char.ToUpper(currC)) && !result.Contains(char.ToLower(currC)))
-                {
-                    result += currC;
-                }
-            }
-
-            return result;
-        }
-
         public List<string> GenerateCaseCombinations(string gen)
         {
             var result = new List<string>();
